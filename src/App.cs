@@ -1,0 +1,27 @@
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Routing;
+
+namespace BlazorApp1
+{
+    /// <summary>
+    /// Root component that _Host renders: routes to the pages of this assembly.
+    /// </summary>
+    public class App : ComponentBase
+    {
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            builder.OpenComponent<Router>(0);
+            builder.AddAttribute(1, "AppAssembly", typeof(App).Assembly);
+            builder.AddAttribute(2, "Found", (RenderFragment<RouteData>)(routeData => found =>
+            {
+                found.OpenComponent<RouteView>(3);
+                found.AddAttribute(4, "RouteData", routeData);
+                found.CloseComponent();
+            }));
+            builder.AddAttribute(5, "NotFound", (RenderFragment)(notFound =>
+                notFound.AddMarkupContent(6, "<p>Sorry, there's nothing at this address.</p>")));
+            builder.CloseComponent();
+        }
+    }
+}

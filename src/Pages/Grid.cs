@@ -38,7 +38,7 @@ namespace BlazorApp1.Pages
             // Sequence numbers are fixed per call site, not per loop pass, so Blazor's diffing can
             // match frames across renders; keep them constant.
             builder.OpenComponent<SfGrid<ViewModel>>(0);
-            builder.AddAttribute(1, "DataSource", (IEnumerable<ViewModel>)DataSource);
+            builder.AddAttribute(1, "DataSource", DataSource);
             builder.AddAttribute(2, "ChildContent", (RenderFragment)RenderGridContent);
             // The grid field is assigned only after the first render completes, so it is null
             // during the first BuildRenderTree.

@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Syncfusion.Blazor;
 
 namespace BlazorApp1
 {
@@ -23,9 +24,9 @@ namespace BlazorApp1
         {
             services.AddRazorPages();
             services.AddServerSideBlazor();
-            // The second argument is passed as false; changing it alters how Syncfusion registers
-            // its services.
-            Syncfusion.Blazor.SyncfusionBlazor.AddSyncfusionBlazor(services, false);
+            // The argument is passed as false; changing it alters how Syncfusion registers its
+            // services.
+            services.AddSyncfusionBlazor(false);
         }
 
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.
